@@ -1,0 +1,1723 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Data.SqlClient;
+using System.Data;
+using Gios.Pdf;
+public partial class DailyPayment_Report : System.Web.UI.Page
+{
+    SqlConnection con = new SqlConnection();
+    DataSet ds = new DataSet();
+    SqlCommand cmd;
+    Hashtable has = new Hashtable();
+
+    string qry;
+
+    string courseid = "";
+
+    string singleuser = "";
+
+    string group_user = "";
+
+    string usercode = "";
+
+    Hashtable hat = new Hashtable();
+
+    Hashtable hat1 = new Hashtable();
+
+    int sprdcol = 8;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        usercode = Session["usercode"].ToString();
+
+        singleuser = Session["single_user"].ToString();
+
+        group_user = Session["group_code"].ToString();
+
+        if(singleuser == "TRUE"){
+
+            courseid = group_user;
+
+        }
+
+        else{
+
+            if(group_user.IndexOf(";") == 0){
+
+                string[] group_semi = group_user.Split(new Char[] { ';' });
+
+                group_user = group_semi[0].ToString();
+
+            }
+
+            if(group_user.Contains(';')){
+
+                string[] group_semi = group_user.Split(';');
+
+                group_user = group_semi[0].ToString();
+
+            }
+
+            string[] group_user2 = group_user.Split(';');
+
+            courseid = group_user2[0].ToString();
+
+        }
+
+        lblvalidation1.Text = "";
+
+        lbl_alert.Text = "";
+
+        if(!Page.IsPostBack)
+        {
+            cbAll.Checked = true;
+            setDatession();
+            setstream("LOAD");
+            loadcollege();
+            bindbatch();
+            binddegree();
+            bindbranch();
+            bindsem();
+            bindsec();
+            studledgerload();
+            binddept();
+            binddesgination();
+            stafftype();
+            vendorcode();
+            vendorname();
+            vendorcontact();
+          
+            Load_rollnoname();
+            genderreport();
+            for (int row = 0; row < FpSpread1.Sheets[0].Rows.Count; row++)
+                FpSpread1.Sheets[0].Rows[row].Locked = true;
+        }
+    }
+    public void setDatession()
+    {
+        con.Close();
+        con.Open();
+        string sql = "SELECT DISTINCT Max(FRDate) as fromdate FROM FinYearMaster where collegeCode=@collegeCode";
+        cmd = new SqlCommand(sql, con);
+        cmd.Parameters.AddWithValue("@collegeCode", courseid);
+        SqlDataReader readFrdate;
+        readFrdate = cmd.ExecuteReader();
+        string strFrDate = "";
+        while (readFrdate.Read())
+        {
+            strFrDate = Convert.ToString(readFrdate["fromdate"]);
+        }
+
+        DateTime dt = new DateTime();
+        dt = Convert.ToDateTime(strFrDate);
+        string[] split = dt.ToString().Split(' ');
+        string[] dsplit = split[0].Split('/');
+        string dtfromdate = dsplit[1] + "/" + dsplit[0] + "/" + dsplit[2];
+        txt_fromdate.Text = Convert.ToString(dtfromdate);
+        txt_todate.Text = System.DateTime.Now.ToString("dd/MM/yyyy");
+        txt_fromdate.Attributes.Add("readonly", "readonly");
+        txt_todate.Attributes.Add("readonly", "readonly");
+        con.Close();
+    }
+    protected void setstream(string load)
+    {
+        try
+        {
+            lbl_error1.Visible = false;
+            if (ddlstream.Items.Count > 0)
+                ddlstream.Items.Clear();
+            else
+                ddlstream.Items.Add("--Select--");
+
+            if (courseid.Trim() != "" && courseid != null)
+            {
+                ds.Clear();
+                string strquery = "select distinct type from Degree where college_code ='" + courseid.Replace("'", "''") + "' and type is not null and type<>'' order by Type desc ";
+                ds = d2.select_method_wo_parameter(strquery, "Text");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    ddlstream.DataSource = ds;
+                    ddlstream.DataTextField = "Type";
+                    ddlstream.DataValueField = "Type";
+                    ddlstream.DataBind();
+                    tdstr.Visible = true;
+                    tdddlstr.Visible = true;
+                    if (load != "LOAD")
+                    {
+                        bindbatch();
+                        binddegree();
+                        bindbranch();
+                        bindsem();
+                        bindsec();
+                    }
+                }
+                else
+                {
+                    tdstr.Visible = false;
+                    tdddlstr.Visible = false;
+                }
+            }
+        }
+        catch
+        {
+
+        }
+    }
+
+    protected void loadcollege()
+    {
+        try
+        {
+            ddl_collegename.Items.Clear();
+            ds.Clear();
+            string strquery = "select collname,college_code from collinfo";
+            ds = d2.select_method_wo_parameter(strquery, "Text");
+            if (ds.Tables[0].Rows.Count > 0)
+            {
+                ddl_collegename.DataSource = ds;
+                ddl_collegename.DataTextField = "Collname";
+                ddl_collegename.DataValueField = "college_code";
+                ddl_collegename.DataBind();
+                if(ddl_collegename.Items.Count>0)
+                ddl_collegename.SelectedIndex = 0;
+               
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    protected void bindbranch()
+    {
+        try
+        {
+            ds.Clear();
+            if (ddl_collegename.Items.Count > 0)
+            {
+                string query = "select distinct dt.Dept_name,dt.Dept_code from Degree d,Department dt,Registration r where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "'  order by dt.Dept_Code asc";
+                ds = d2.select_method_wo_parameter(query, "Text");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    cbl_dept.DataSource = ds;
+                    cbl_dept.DataTextField = "Dept_name";
+                    cbl_dept.DataValueField = "Dept_Code";
+                    cbl_dept.DataBind();
+                    if (cbl_dept.Items.Count > 0)
+                    {
+                        for (int i = 0; i < cbl_dept.Items.Count; i++)
+                            cbl_dept.Items[i].Selected = true;
+                        txt_dept.Text = "Department(" + cbl_dept.Items.Count + ")";
+                        cb_dept.Checked = true;
+                    }
+                }
+            }
+        }
+        catch
+        {
+
+        }
+
+    }
+    protected void bindsem()
+    {
+        try
+        {
+            ds.Clear();
+            if (ddl_collegename.Items.Count > 0)
+            {
+                for (int i = 0; i < cbl_batch.Items.Count; i++)
+                {
+                    if (cbl_batch.Items[i].Selected == true)
+                    {
+                        batch = cbl_batch.Items[i].Text;
+                    }
+                }
+                string query = "select distinct ndurations,first_year_nonsemester from Degree d,course c,Registration r where r.degree_code = d.degree_code and c.Course_Id=d.Course_Id and d.college_code=@collegeCode  and batch_year=@batchYear";
+                SqlCommand cmd = new SqlCommand(query, con);
+                cmd.Parameters.AddWithValue("@collegeCode", ddl_collegename.SelectedValue.ToString());
+                cmd.Parameters.AddWithValue("@batchYear", batch.ToString());
+                SqlDataAdapter da = new SqlDataAdapter(cmd);
+                DataTable dt = new DataTable();
+                da.Fill(dt);
+                string nduration = "";
+                int fsem_type = 0;
+                if (dt.Rows.Count > 0)
+                {
+                    nduration = Convert.ToString(dt.Rows[0]["ndurations"]);
+                    string first_year_nonsemester = Convert.ToString(dt.Rows[0]["first_year_nonsemester"]);
+                    if (first_year_nonsemester.Trim() != "" && first_year_nonsemester != null)
+                        int.TryParse(first_year_nonsemester.Trim(), out fsem_type);
+                }
+
+                if (fsem_type == 0)
+                {
+                    if (cbl_sem.Items.Count > 0)
+                        cbl_sem.Items.Clear();
+                    if (nduration == "1" || nduration == "0.5" || nduration == "0.33" || nduration == "0.25")
+                    {
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("2", "2"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("6", "6"));
+                        cbl_sem.Items.Add(new ListItem("7", "7"));
+                        cbl_sem.Items.Add(new ListItem("8", "8"));
+                        cbl_sem.Items.Add(new ListItem("9", "9"));
+                        cbl_sem.Items.Add(new ListItem("10", "10"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                    else if (nduration == "2")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("2", "2"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                    else if (nduration == "3")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("6", "6"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("2", "2"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                    else if (nduration == "4")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("8", "8"));
+                        cbl_sem.Items.Add(new ListItem("7", "7"));
+                        cbl_sem.Items.Add(new ListItem("6", "6"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("2", "2"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                    else if (nduration == "5")
+                    {
+                        cbl_sem.Items.Add(new ListItem("10", "10"));
+                        cbl_sem.Items.Add(new ListItem("9", "9"));
+                        cbl_sem.Items.Add(new ListItem("8", "8"));
+                        cbl_sem.Items.Add(new ListItem("7", "7"));
+                        cbl_sem.Items.Add(new ListItem("6", "6"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("2", "2"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                }
+                else
+                {
+                    bindsec();
+                    if (cbl_sem.Items.Count > 0)
+                        cbl_sem.Items.Clear();
+                    if (nduration == "0.5")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+                    }
+                    else if (nduration == "1")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("7", "7"));
+                        cbl_sem.Items.Add(new ListItem("9", "9"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+
+                    }
+                    else if (nduration == "2")
+                    {
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+
+                    }
+                    else if (nduration == "3")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("0", "0"));
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+
+                    }
+                    else if (nduration == "4")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("0", "0"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("4", "4"));
+
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+
+                    }
+                    else if (nduration == "5")
+                    {
+
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
+                        cbl_sem.Items.Add(new ListItem("3", "3"));
+                        cbl_sem.Items.Add(new ListItem("5", "5"));
+                        cbl_sem.Items.Add(new ListItem("7", "7"));
+                        cbl_sem.Items.Add(new ListItem("0", "0"));
+
+                        if (cbl_sem.Items.Count > 0)
+                        {
+                            for (int i = 0; i < cbl_sem.Items.Count; i++)
+                                cbl_sem.Items[i].Selected = true;
+                            txt_sem.Text = "Semester(" + cbl_sem.Items.Count + ")";
+                            cb_sem.Checked = true;
+                        }
+
+                    }
+                }
+                bindsec();
+            }
+        }
+        catch
+        {
+
+        }
+    }
+
+    protected void bindsec()
+    {
+        try
+        {
+            ds.Clear();
+            if (ddl_collegename.Items.Count > 0)
+            {
+                string query = "select distinct sections from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.ToString().Replace("'", "''") + "' and Sections is not null and Sections<>'-1'  order by Sections desc ";
+                ds = d2.select_method_wo_parameter(query, "Text");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    cbl_sect.DataSource = ds;
+                    cbl_sect.DataTextField = "Sections";
+                    cbl_sect.DataValueField = "Sections";
+                    cbl_sect.DataBind();
+                    if (cbl_sect.Items.Count > 0)
+                    {
+                        for (int i = 0; i < cbl_sect.Items.Count; i++)
+                            cbl_sect.Items[i].Selected = true;
+                        txt_sect.Text = "Section(" + cbl_sect.Items.Count + ")";
+                        cb_sect.Checked = true;
+                    }
+                }
+                else
+                {
+                    cbl_sect.Items.Insert(0, "None");
+                    cbl_sect.Items[0].Value = "";
+                    cbl_sect.DataBind();
+                    txt_sect.Text = "Section(1)";
+                    cb_sect.Checked = true;
+                }
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    protected void binddegree()
+    {
+        try
+        {
+            ds.Clear();
+            if (ddl_collegename.Items.Count > 0)
+            {
+                string query = "select distinct course_name + '-' + dt.acronym as edu_level,d.Degree_Code from Degree d,Department dt,course c,Registration r where r.degree_code=d.degree_code and d.Edu_Level=c.Edu_Level AND d.Degree_Code=C.Course_Id and d.Dept_Code=dt.Dept_Code and d.collegE_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and r.batch_year='" + Convert.ToString(batch).Replace("'", "''") + "'";
+                ds = d2.select_method_wo_parameter(query, "Text");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    cbl_degree.DataSource = ds;
+                    cbl_degree.DataTextField = "edu_level";
+                    cbl_degree.DataValueField = "Degree_Code";
+                    cbl_degree.DataBind();
+                    if (cbl_degree.Items.Count > 0)
+                    {
+                        for (int i = 0; i < cbl_degree.Items.Count; i++)
+                            cbl_degree.Items[i].Selected = true;
+                        txt_degree.Text = "Degree(" + cbl_degree.Items.Count + ")";
+                        cb_degree.Checked = true;
+                    }
+                }
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    protected void bindbatch()
+    {
+        try
+        {
+            ds.Clear();
+            if (ddl_collegename.Items.Count > 0)
+            {
+                string query = "select distinct batch_year from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.ToString().Replace("'", "''") + "' and batch_year<>'-1' and batch_year<>'0' order by batch_year desc";
+                ds = d2.select_method_wo_parameter(query, "Text");
+                if (ds.Tables[0].Rows.Count > 0)
+                {
+                    cbl_batch.DataSource = ds;
+                    cbl_batch.DataTextField = "batch_year";
+                    cbl_batch.DataValueField = "batch_year";
+                    cbl_batch.DataBind();
+                    if (cbl_batch.Items.Count > 0)
+                    {
+                        for (int i = 0; i < cbl_batch.Items.Count; i++)
+                            cbl_batch.Items[i].Selected = true;
+                        txt_batch.Text = "Batch(" + cbl_batch.Items.Count + ")";
+                        cb_batch.Checked = true;
+                        bindsem();
+
+                    }
+                }
+                else
+                {
+                    cbl_batch.Items.Insert(0, "None");
+                    cbl_batch.Items[0].Value = "";
+                    cbl_batch.DataBind();
+                    txt_batch.Text = "Batch(1)";
+                    cb_batch.Checked = true;
+                }
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    public void studledgerload()
+    {
+        if (rbstud.Checked)
+        {
+            ddlacctype.Items.Remove("Staff");
+            ddlacctype.Items.Remove("Scholarship");
+            ddlacctype.Items.Remove("Vendor");
+            ddlacctype.Items.Remove("Others");
+            ddlacctype.Items.Remove("Student");
+            ddlacctype.Items.Insert(0, "Student");
+            ddlacctype.Items.Insert(1, "Scholarship");
+            tdddlstr.Visible = true;
+            tdstr.Visible = true;
+            tdbatch.Visible = true;
+            tdcblbatch.Visible = true;
+            tddegree.Visible = true;
+            tdcbldegree.Visible = true;
+            tdsem.Visible = true;
+            tdcblsem.Visible = true;
+
+            tdsec.Visible = true;
+            tdcblsec.Visible = true;
+            bindsec();
+            tddept.Visible = true;
+            tdcbldept.Visible = true;
+            lblhead.Visible = false;
+
+            tdstaffdept.Visible = false;
+            tdstaffdesg.Visible = false;
+            tdstafftype.Visible = false;
+            tdvendorcode.Visible = false;
+            tdvendorname.Visible = false;
+            tdvendorcont.Visible = false;
+            tdcblstaffdesg.Visible = false;
+            tdcblstaffdept.Visible = false;
+            tdcblstafftype.Visible = false;
+            tdcblvendorcode.Visible = false;
+            tdcblvendorcont.Visible = false;
+            tdcblvendorname.Visible = false;
+
+        }
+
+        else if (rbstaff.Checked)
+        {
+            ddlacctype.Items.Remove("Student");
+            ddlacctype.Items.Remove("Scholarship");
+            ddlacctype.Items.Remove("Vendor");
+            ddlacctype.Items.Remove("Others");
+            ddlacctype.Items.Remove("Staff");
+            ddlacctype.Items.Insert(0, "Staff");
+            tdddlstr.Visible = false;
+            tdstr.Visible = false;
+
+            tdbatch.Visible = false;
+            tdcblbatch.Visible = false;
+            tddegree.Visible = false;
+            tdcbldegree.Visible = false;
+            tdsem.Visible = false;
+            tdcblsem.Visible = false;
+
+            tdsec.Visible = false;
+            tdcblsec.Visible = false;
+            tddept.Visible = false;
+            tdcbldept.Visible = false;
+            lblhead.Visible = false;
+
+            tdstaffdept.Visible = true;
+            tdstaffdesg.Visible = true;
+            tdstafftype.Visible = true;
+            tdvendorcode.Visible = false;
+            tdvendorname.Visible = false;
+            tdvendorcont.Visible = false;
+            tdcblstaffdesg.Visible = true;
+            tdcblstaffdept.Visible = true;
+            tdcblstafftype.Visible = true;
+            tdcblvendorcode.Visible = false;
+            tdcblvendorcont.Visible = false;
+            tdcblvendorname.Visible = false;
+        }
+        else if (rbvendor.Checked)
+        {
+            ddlacctype.Items.Remove("Staff");
+            ddlacctype.Items.Remove("Scholarship");
+            ddlacctype.Items.Remove("Student");
+            ddlacctype.Items.Remove("Others");
+            ddlacctype.Items.Remove("Vendor");
+            ddlacctype.Items.Insert(0, "Vendor");
+            tdddlstr.Visible = false;
+            tdstr.Visible = false;
+
+            tdbatch.Visible = false;
+            tdcblbatch.Visible = false;
+            tddegree.Visible = false;
+            tdcbldegree.Visible = false;
+            tdsem.Visible = false;
+            tdcblsem.Visible = false;
+
+            tdsec.Visible = false;
+            tdcblsec.Visible = false;
+            tddept.Visible = false;
+            tdcbldept.Visible = false;
+            lblhead.Visible = false;
+
+
+            tdstaffdept.Visible = false;
+            tdstaffdesg.Visible = false;
+            tdstafftype.Visible = false;
+            tdvendorcode.Visible = true;
+            tdvendorname.Visible = true;
+            tdvendorcont.Visible = true;
+            tdcblstaffdesg.Visible = false;
+            tdcblstaffdept.Visible = false;
+            tdcblstafftype.Visible = false;
+            tdcblvendorcode.Visible = true;
+            tdcblvendorcont.Visible = true;
+            tdcblvendorname.Visible = true;
+        }
+        else if (rbother.Checked)
+        {
+            ddlacctype.Items.Remove("Staff");
+            ddlacctype.Items.Remove("Scholarship");
+            ddlacctype.Items.Remove("Vendor");
+            ddlacctype.Items.Remove("Student");
+            ddlacctype.Items.Remove("Others");
+            ddlacctype.Items.Insert(0, "Others");
+            tdddlstr.Visible = false;
+            tdstr.Visible = false;
+            tdbatch.Visible = false;
+            tdcblbatch.Visible = false;
+            tddegree.Visible = false;
+            tdcbldegree.Visible = false;
+            tdsem.Visible = false;
+            tdcblsem.Visible = false;
+
+            tdsec.Visible = false;
+            tdcblsec.Visible = false;
+            tddept.Visible = false;
+            tdcbldept.Visible = false;
+            lblhead.Visible = false;
+
+            tdstaffdept.Visible = false;
+            tdstaffdesg.Visible = false;
+            tdstafftype.Visible = false;
+            tdvendorcode.Visible = false;
+            tdvendorname.Visible = false;
+            tdvendorcont.Visible = false;
+            tdcblstaffdesg.Visible = false;
+            tdcblstaffdept.Visible = false;
+            tdcblstafftype.Visible = false;
+            tdcblvendorcode.Visible = false;
+            tdcblvendorcont.Visible = false;
+            tdcblvendorname.Visible = false;
+        }
+
+        else
+        {
+            ddlacctype.Items.Remove("Staff");
+            ddlacctype.Items.Remove("Others");
+            ddlacctype.Items.Remove("Vendor");
+            ddlacctype.Items.Remove("Student");
+            ddlacctype.Items.Remove("Scholarship");
+            ddlacctype.Items.Insert(0, "Scholarship");
+            ddlacctype.Items.Insert(1, "Student");
+            tdddlstr.Visible = true;
+            tdstr.Visible = true;
+            tdbatch.Visible = true;
+            tdcblbatch.Visible = true;
+            tddegree.Visible = true;
+            tdcbldegree.Visible = true;
+            tdsem.Visible = true;
+            tdcblsem.Visible = true;
+
+            tdsec.Visible = true;
+            tdcblsec.Visible = true;
+            bindsec();
+            tddept.Visible = true;
+            tdcbldept.Visible = true;
+            lblhead.Visible = false;
+
+            tdstaffdept.Visible = false;
+            tdstaffdesg.Visible = false;
+            tdstafftype.Visible = false;
+            tdvendorcode.Visible = false;
+            tdvendorname.Visible = false;
+            tdvendorcont.Visible = false;
+            tdcblstaffdesg.Visible = false;
+            tdcblstaffdept.Visible = false;
+            tdcblstafftype.Visible = false;
+            tdcblvendorcode.Visible = false;
+            tdcblvendorcont.Visible = false;
+            tdcblvendorname.Visible = false;
+
+        }
+    }
+    #region Checkbox and checkboxchange events
+
+    protected void rbstud_OnCheckedChanged(object sender, EventArgs e)
+    {
+        studledgerload();
+    }
+    protected void rbstaff_OnCheckedChanged(object sender, EventArgs e)
+    {
+        studledgerload();
+    }
+    protected void rbvendor_OnCheckedChanged(object sender, EventArgs e)
+    {
+        studledgerload();
+    }
+    protected void rbother_OnCheckedChanged(object sender, EventArgs e)
+    {
+        studledgerload();
+
+    }
+
+    protected void cb_batch_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (cb_batch.Checked == true)
+        {
+            for (int i = 0; i < cbl_batch.Items.Count; i++)
+            {
+                cbl_batch.Items[i].Selected = true;
+            }
+            txt_batch.Text = "Batch(" + (cbl_batch.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < cbl_batch.Items.Count; i++)
+            {
+                cbl_batch.Items[i].Selected = false;
+            }
+            txt_batch.Text = "---Select---";
+        }
+        bindsem();
+        binddegree();
+    }
+    protected void cbl_batch_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_batch.Checked = false;
+        int commcount = 0;
+        txt_batch.Text = "--Select--";
+        for (int i = 0; i < cbl_batch.Items.Count; i++)
+        {
+            if (cbl_batch.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_batch.Items.Count)
+            {
+                cb_batch.Checked = true;
+                txt_batch.Text = "Batch(" + (cbl_batch.Items.Count) + ")";
+            }
+
+            else
+            {
+                txt_batch.Text = "Batch(" + (commcount) + ")";
+            }
+        }
+        bindsem();
+        binddegree();
+    }
+    protected void cb_sem_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (cb_sem.Checked == true)
+        {
+            for (int i = 0; i < cbl_sem.Items.Count; i++)
+            {
+                cbl_sem.Items[i].Selected = true;
+            }
+            txt_sem.Text = "Semester(" + (cbl_sem.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < cbl_sem.Items.Count; i++)
+            {
+                cbl_sem.Items[i].Selected = false;
+            }
+            txt_sem.Text = "---Select---";
+        }
+    }
+    protected void cbl_sem_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_sem.Checked = false;
+        int commcount = 0;
+        txt_sem.Text = "--Select--";
+        for (int i = 0; i < cbl_sem.Items.Count; i++)
+        {
+            if (cbl_sem.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_sem.Items.Count)
+            {
+                cb_sem.Checked = true;
+                txt_sem.Text = "Semester(" + (cbl_sem.Items.Count) + ")";
+            }
+            else
+            {
+                txt_sem.Text = "Semester(" + (commcount) + ")";
+            }
+        }
+    }
+
+    protected void cb_dept_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (cb_dept.Checked == true)
+        {
+            for (int i = 0; i < cbl_dept.Items.Count; i++)
+            {
+                cbl_dept.Items[i].Selected = true;
+            }
+            txt_dept.Text = "Department(" + (cbl_dept.Items.Count) + ")";
+            bindsem();
+        }
+        else
+        {
+            for (int i = 0; i < cbl_dept.Items.Count; i++)
+            {
+                cbl_dept.Items[i].Selected = false;
+            }
+            txt_dept.Text = "---Select---";
+            bindsem();
+        }
+    }
+    protected void cbl_dept_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_dept.Checked = false;
+        int commcount = 0;
+        txt_dept.Text = "--Select--";
+        for (int i = 0; i < cbl_dept.Items.Count; i++)
+        {
+            if (cbl_dept.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_dept.Items.Count)
+            {
+                cb_dept.Checked = true;
+                txt_dept.Text = "Department(" + (cbl_dept.Items.Count) + ")";
+            }
+            else
+            {
+                txt_dept.Text = "Department(" + (commcount) + ")";
+            }
+        }
+        bindsem();
+    }
+    protected void cb_degree_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (cb_degree.Checked == true)
+        {
+            for (int i = 0; i < cbl_degree.Items.Count; i++)
+            {
+                cbl_degree.Items[i].Selected = true;
+            }
+            txt_degree.Text = "Degree(" + (cbl_degree.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < cbl_degree.Items.Count; i++)
+            {
+                cbl_degree.Items[i].Selected = false;
+            }
+            txt_degree.Text = "---Select---";
+        }
+        bindsem();
+    }
+    protected void cbl_degree_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_degree.Checked = false;
+        int commcount = 0;
+        txt_degree.Text = "--Select--";
+        for (int i = 0; i < cbl_degree.Items.Count; i++)
+        {
+            if (cbl_degree.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_degree.Items.Count)
+            {
+                cb_degree.Checked = true;
+                txt_degree.Text = "Degree(" + (cbl_degree.Items.Count) + ")";
+            }
+            else
+            {
+                txt_degree.Text = "Degree(" + (commcount) + ")";
+            }
+        }
+        bindsem();
+    }
+    protected void cb_sect_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (cb_sect.Checked == true)
+        {
+            for (int i = 0; i < cbl_sect.Items.Count; i++)
+            {
+                cbl_sect.Items[i].Selected = true;
+            }
+            txt_sect.Text = "Section(" + (cbl_sect.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < cbl_sect.Items.Count; i++)
+            {
+                cbl_sect.Items[i].Selected = false;
+            }
+            txt_sect.Text = "---Select---";
+        }
+    }
+    protected void cbl_sect_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_sect.Checked = false;
+        int commcount = 0;
+        txt_sect.Text = "--Select--";
+        for (int i = 0; i < cbl_sect.Items.Count; i++)
+        {
+            if (cbl_sect.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_sect.Items.Count)
+            {
+                cb_sect.Checked = true;
+                txt_sect.Text = "Section(" + (cbl_sect.Items.Count) + ")";
+            }
+            else
+            {
+                txt_sect.Text = "Section(" + (commcount) + ")";
+            }
+        }
+    }
+    protected void chk_studhed_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (chk_studhed.Checked == true)
+        {
+            for (int i = 0; i < chkl_studhed.Items.Count; i++)
+            {
+                chkl_studhed.Items[i].Selected = true;
+            }
+            txt_studhed.Text = "Header(" + (chkl_studhed.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < chkl_studhed.Items.Count; i++)
+            {
+                chkl_studhed.Items[i].Selected = false;
+            }
+            txt_studhed.Text = "---Select---";
+        }
+    }
+    protected void chkl_studhed_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        chk_studhed.Checked = false;
+        int commcount = 0;
+        txt_studhed.Text = "--Select--";
+        for (int i = 0; i < chkl_studhed.Items.Count; i++)
+        {
+            if (chkl_studhed.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == chkl_studhed.Items.Count)
+            {
+                chk_studhed.Checked = true;
+                txt_studhed.Text = "Header(" + (chkl_studhed.Items.Count) + ")";
+            }
+            else
+            {
+                txt_studhed.Text = "Header(" + (commcount) + ")";
+            }
+        }
+    }
+    protected void chk_studled_OnCheckedChanged(object sender, EventArgs e)
+    {
+        if (chk_studled.Checked == true)
+        {
+            for (int i = 0; i < chkl_studled.Items.Count; i++)
+            {
+                chkl_studled.Items[i].Selected = true;
+            }
+            txt_studled.Text = "Ledger(" + (chkl_studled.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < chkl_studled.Items.Count; i++)
+            {
+                chkl_studled.Items[i].Selected = false;
+            }
+            txt_studled.Text = "---Select---";
+        }
+    }
+    protected void chkl_studled_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        chk_studled.Checked = false;
+        int commcount = 0;
+        txt_studled.Text = "--Select--";
+        for (int i = 0; i < chkl_studled.Items.Count; i++)
+        {
+            if (chkl_studled.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == chkl_studled.Items.Count)
+            {
+                chk_studled.Checked = true;
+                txt_studled.Text = "Ledger(" + (chkl_studled.Items.Count) + ")";
+            }
+            else
+            {
+                txt_studled.Text = "Ledger(" + (commcount) + ")";
+            }
+        }
+    }
+
+    //Department
+    protected void binddept()
+    {
+        cbl_staffdept.Items.Clear();
+        string query = "  select dept_name,dept_code from hrdept_master where college_code in (" + usercollegecode + ") order by dept_name";
+        ds = d2.select_method(query, hat, "Text");
+        cbl_staffdept.DataSource = ds;
+        cbl_staffdept.DataValueField = "dept_code";
+        cbl_staffdept.DataTextField = "dept_name";
+        cbl_staffdept.DataBind();
+        if (cbl_staffdept.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_staffdept.Items.Count; i++)
+            {
+                cbl_staffdept.Items[i].Selected = true;
+            }
+            txt_staffdept.Text = "Department(" + cbl_staffdept.Items.Count + ")";
+            cb_staffdept.Checked = true;
+        }
+    }
+    protected void cb_staffdept_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_staffdept.Text = "--Select--";
+        if (cb_staffdept.Checked == true)
+        {
+            for (int i = 0; i < cbl_staffdept.Items.Count; i++)
+            {
+                cbl_staffdept.Items[i].Selected = true;
+                txt_staffdept.Text = "Department(" + (cbl_staffdept.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_staffdept.Items.Count; i++)
+            {
+                cbl_staffdept.Items[i].Selected = false;
+            }
+            txt_staffdept.Text = "---Select---";
+        }
+    }
+    protected void cbl_staffdept_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_staffdept.Checked = false;
+        int commcount = 0;
+        txt_staffdept.Text = "--Select--";
+        for (int i = 0; i < cbl_staffdept.Items.Count; i++)
+        {
+            if (cbl_staffdept.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_staffdept.Items.Count)
+            {
+                cb_staffdept.Checked = true;
+                txt_staffdept.Text = "Department(" + (cbl_staffdept.Items.Count) + ")";
+            }
+            else
+            {
+                txt_staffdept.Text = "Department(" + (commcount) + ")";
+            }
+        }
+    }
+    #region // desgination
+    protected void binddesgination()
+    {
+        cbl_staffdesg.Items.Clear();
+        string query = "    select  desig_name,desig_code from desig_master where college_code in (" + usercollegecode + ") order by desig_name";
+        ds = d2.select_method(query, hat, "Text");
+        cbl_staffdesg.DataSource = ds;
+        cbl_staffdesg.DataValueField = "desig_code";
+        cbl_staffdesg.DataTextField = "desig_name";
+        cbl_staffdesg.DataBind();
+        if (cbl_staffdesg.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_staffdesg.Items.Count; i++)
+            {
+                cbl_staffdesg.Items[i].Selected = true;
+            }
+            txt_staffdesg.Text = "Desination(" + cbl_staffdesg.Items.Count + ")";
+            cb_staffdesg.Checked = true;
+        }
+    }
+    protected void cb_staffdesg_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_staffdesg.Text = "--Select--";
+
+        if (cb_staffdesg.Checked == true)
+        {
+            for (int i = 0; i < cbl_staffdesg.Items.Count; i++)
+            {
+                cbl_staffdesg.Items[i].Selected = true;
+                txt_staffdesg.Text = "Destination(" + (cbl_staffdesg.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_staffdesg.Items.Count; i++)
+            {
+                cbl_staffdesg.Items[i].Selected = false;
+            }
+            txt_staffdesg.Text = "---Select---";
+        }
+    }
+    protected void cbl_staffdesg_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        cb_staffdesg.Checked = false;
+        int commcount = 0;
+        txt_staffdesg.Text = "--Select--";
+        for (int i = 0; i < cbl_staffdesg.Items.Count; i++)
+        {
+            if (cbl_staffdesg.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_staffdesg.Items.Count)
+            {
+                cb_staffdesg.Checked = true;
+                txt_staffdesg.Text = "Designation(" + (cbl_staffdesg.Items.Count) + ")";
+            }
+            else
+            {
+                txt_staffdesg.Text = "Designation(" + (commcount) + ")";
+            }
+        }
+    }
+    #endregion // desgination
+
+
+
+    //-------------------------Staff Type----------------------------
+    #region // stafftype
+    protected void stafftype()
+    {
+        cbl_stafftype.Items.Clear();
+        DataSet ds = new DataSet();
+        string query = " select  stftype,stftype from stafftrans order by stftype ";
+        ds = d2.select_method(query, hat, "Text");
+        cbl_stafftype.DataSource = ds;
+        cbl_stafftype.DataValueField = "stftype";
+        cbl_stafftype.DataTextField = "stftype";
+        cbl_stafftype.DataBind();
+        if (cbl_stafftype.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_stafftype.Items.Count; i++)
+            {
+                cbl_stafftype.Items[i].Selected = true;
+            }
+            txt_stafftype.Text = "Type(" + cbl_stafftype.Items.Count + ")";
+            cb_stafftype.Checked = true;
+        }
+    }
+
+    protected void cb_stafftype_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_stafftype.Text = "--Select--";
+        if (cb_stafftype.Checked == true)
+        {
+            for (int i = 0; i < cbl_stafftype.Items.Count; i++)
+            {
+                cbl_stafftype.Items[i].Selected = true;
+                txt_stafftype.Text = "Type(" + (cbl_stafftype.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_stafftype.Items.Count; i++)
+            {
+                cbl_stafftype.Items[i].Selected = false;
+            }
+            txt_stafftype.Text = "---Select---";
+        }
+    }
+    protected void cbl_stafftype_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        cb_stafftype.Checked = false;
+        int commcount = 0;
+        txt_stafftype.Text = "--Select--";
+        for (int i = 0; i < cbl_stafftype.Items.Count; i++)
+        {
+            if (cbl_stafftype.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_stafftype.Items.Count)
+            {
+                cb_stafftype.Checked = true;
+                txt_stafftype.Text = "Stafftype(" + (cbl_stafftype.Items.Count) + ")";
+            }
+            else
+            {
+                txt_stafftype.Text = "Stafftype(" + (commcount) + ")";
+            }
+        }
+    }//---------------Vendor Code----------------
+
+    #endregion // stafftype
+
+    #region //vendorcodes
+    protected void vendorcode()
+    {
+        cbl_vendorcode.Items.Clear();
+        string query = "select distinct vendorcode,vendorpk  from co_vendormaster where vendor_type in ('C') and vendor_status in('1') and Inactive ='0' order by vendorpk";
+
+
+        ds = d2.select_method(query, hat, "Text");
+        cbl_vendorcode.DataSource = ds;
+        cbl_vendorcode.DataValueField = "vendorpk";
+        cbl_vendorcode.DataTextField = "vendorcode";
+        cbl_vendorcode.DataBind();
+        if (cbl_vendorcode.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_vendorcode.Items.Count; i++)
+            {
+                cbl_vendorcode.Items[i].Selected = true;
+            }
+            txt_vendorcode.Text = "Vendor Code(" + cbl_vendorcode.Items.Count + ")";
+            cb_vendorcode.Checked = true;
+        }
+    }
+    protected void cb_vendorcode_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_vendorcode.Text = "--Select--";
+        if (cb_vendorcode.Checked == true)
+        {
+            for (int i = 0; i < cbl_vendorcode.Items.Count; i++)
+            {
+                cbl_vendorcode.Items[i].Selected = true;
+                txt_vendorcode.Text = "Vendor Code(" + (cbl_vendorcode.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_vendorcode.Items.Count; i++)
+            {
+                cbl_vendorcode.Items[i].Selected = false;
+            }
+            txt_vendorcode.Text = "---Select---";
+        }
+    }
+    protected void cbl_vendorcode_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        cb_vendorcode.Checked = false;
+        int commcount = 0;
+        txt_vendorcode.Text = "--Select--";
+        for (int i = 0; i < cbl_vendorcode.Items.Count; i++)
+        {
+            if (cbl_vendorcode.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_vendorcode.Items.Count)
+            {
+                cb_vendorcode.Checked = true;
+                txt_vendorcode.Text = "Vendorcode(" + (cbl_vendorcode.Items.Count) + ")";
+            }
+            else
+            {
+                txt_vendorcode.Text = "Vendorcode(" + (commcount) + ")";
+            }
+        }
+
+    }
+    #endregion // vendorcodes
+
+    #region //vendorname
+    protected void vendorname()
+    {
+        cbl_vendorname.Items.Clear();
+        string query = "select distinct v.name,vendorpk  from co_vendormaster  v where vendor_type in ('C') and vendor_status in('1') and Inactive ='0' order by vendorpk";
+
+
+        ds = d2.select_method(query, hat, "Text");
+        cbl_vendorname.DataSource = ds;
+        cbl_vendorname.DataValueField = "vendorpk";
+        cbl_vendorname.DataTextField = "Name";
+        cbl_vendorname.DataBind();
+        if (cbl_vendorname.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_vendorname.Items.Count; i++)
+            {
+                cbl_vendorname.Items[i].Selected = true;
+            }
+            txt_vendorname.Text = "Vendor Name(" + cbl_vendorname.Items.Count + ")";
+            cb_vendorname.Checked = true;
+        }
+    }
+    protected void cb_vendorname_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_vendorname.Text = "--Select--";
+        if (cb_vendorname.Checked == true)
+        {
+            for (int i = 0; i < cbl_vendorname.Items.Count; i++)
+            {
+                cbl_vendorname.Items[i].Selected = true;
+                txt_vendorname.Text = "Vendor Name(" + (cbl_vendorname.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_vendorname.Items.Count; i++)
+            {
+                cbl_vendorname.Items[i].Selected = false;
+            }
+            txt_vendorname.Text = "---Select---";
+        }
+    }
+    protected void cbl_vendorname_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        cb_vendorname.Checked = false;
+        int commcount = 0;
+        txt_vendorname.Text = "--Select--";
+        for (int i = 0; i < cbl_vendorname.Items.Count; i++)
+        {
+            if (cbl_vendorname.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_vendorname.Items.Count)
+            {
+                cb_vendorname.Checked = true;
+                txt_vendorname.Text = "Vendor Name(" + (cbl_vendorname.Items.Count) + ")";
+            }
+            else
+            {
+                txt_vendorname.Text = "Vendor Name(" + (commcount) + ")";
+            }
+        }
+
+    }
+    #endregion // vendorname
+    #region //vendorcontact
+    protected void vendorcontact()
+    {
+        cbl_vendorcont.Items.Clear();
+        string query = "select distinct cpername,vendorpk  from co_vendormaster where vendor_type in ('C') and vendor_status in('1') and Inactive ='0' order by vendorpk";
+
+
+        ds = d2.select_method(query, hat, "Text");
+        cbl_vendorcont.DataSource = ds;
+        cbl_vendorcont.DataValueField = "vendorpk";
+        cbl_vendorcont.DataTextField = "cpername";
+        cbl_vendorcont.DataBind();
+        if (cbl_vendorcont.Items.Count > 0)
+        {
+            for (int i = 0; i < cbl_vendorcont.Items.Count; i++)
+            {
+                cbl_vendorcont.Items[i].Selected = true;
+            }
+            txt_vendorcont.Text = "Vendor Name(" + cbl_vendorcont.Items.Count + ")";
+            cb_vendorcont.Checked = true;
+        }
+    }
+    protected void cb_vendorcont_OnCheckedChanged(object sender, EventArgs e)
+    {
+        txt_vendorcont.Text = "--Select--";
+        if (cb_vendorcont.Checked == true)
+        {
+            for (int i = 0; i < cbl_vendorcont.Items.Count; i++)
+            {
+                cbl_vendorcont.Items[i].Selected = true;
+                txt_vendorcont.Text = "Vendor Name(" + (cbl_vendorcont.Items.Count) + ")";
+            }
+        }
+        else
+        {
+            for (int i = 0; i < cbl_vendorcont.Items.Count; i++)
+            {
+                cbl_vendorcont.Items[i].Selected = false;
+            }
+            txt_vendorcont.Text = "---Select---";
+        }
+    }
+    protected void cbl_vendorcont_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+
+        cb_vendorcont.Checked = false;
+        int commcount = 0;
+        txt_vendorcont.Text = "--Select--";
+        for (int i = 0; i < cbl_vendorcont.Items.Count; i++)
+        {
+            if (cbl_vendorcont.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+
+        }
+        if (commcount > 0)
+        {
+            if (commcount == cbl_vendorcont.Items.Count)
+            {
+                cb_vendorcont.Checked = true;
+                txt_vendorcont.Text = "Vendor Name(" + (cbl_vendorcont.Items.Count) + ")";
+            }
+            else
+            {
+                txt_vendorcont.Text = "Vendor Name(" + (commcount) + ")";
+            }
+        }
+
+    }
+    #endregion // vendorcontact
+
+
+    protected void Load_rollnoname()
+    {
+        rbl_rollno.Items.Clear();
+        ListItem li1 = new ListItem();
+        ListItem li2 = new ListItem();
+        ListItem li3 = new ListItem();
+
+        li1.Text = "Roll No";
+        li1.Value = "1";
+        li2.Text = "Reg No";
+        li2.Value = "2";
+        li3.Text = "Admission No";
+        li3.Value = "3";
+
+        rbl_rollno.Items.Add(li1);
+        rbl_rollno.Items.Add(li2);
+        rbl_rollno.Items.Add(li3);
+
+
+
+    }
+    #endregion
+    #region Print, pdf and excel
+    protected void btnExcel_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            string reportname = txtexcelname.Text;
+            if (reportname.ToString().Trim() != "")
+            {
+                string papername = "";
+                if (reportname.Contains(':'))
+                {
+                    string[] split1 = reportname.Split(':');
+                    reportname = split1[0].ToString();
+                    string[] split2 = split1[1].Split(';');
+                    if (split2.GetUpperBound(0) == 1)
+                        papername = split2[1].ToString();
+                    reportname = split2[0].ToString();
+                }
+                d2.printexcelreport(FpSpread1, reportname);
+                lblvalidation1.Visible = false;
+
+                if (!string.IsNullOrEmpty(papername.Trim()))
+                {
+                    strexcelname = reportname;
+                    txtexcelname.Text = papername;
+                    txtexcelname.Visible = true;
+                    return;
+                }
+            }
+            else
+            {
+                lblvalidation1.Text = "Please Enter Your Report Name";
+                lblvalidation1.Visible = true;
+            }
+
+        }
+        catch
+        {
+
+        }
+    }
+
+    protected void btnprintmaster_Click(object sender, EventArgs e)
+    {
+        Printcontrolhed.loadspreaddetails(FpSpread1, "Finance/FinanceMod/DailyPayment_Report.aspx", "Daily Payment Report");
+        Printcontrolhed.Visible = true;
+    }
+
+
+    #endregion
+    public void genderreport()
+    {
+        string usercode = Convert.ToString(Session["usercode"]);
+        string collegecode = Convert.ToString(Session["collegecode"]);
+        string staffapplyno = d2.GetFunction("select staff_code from staffmaster where resign=0 and settled=0 and staff_code in (select staff_code from staff_appl_master where appl_no in(SELECT appl_no FROM staffmode_track inner join MasterSettings on settingvalue=mode where UserCode ='" + usercode.Replace("'", "''") + "' and APP_No in((select app_no from staff_appl_master where appl_no = staffmaster.appl_id and college_code = staffmaster.college_code)) and CollegeCode ='" + courseid.Replace("'", "''") + "' and TextCode='txt_staffmode' and TextVal='Emp Mode' and col_Tt=1) and college_code ='" + courseid.Replace("'", "''") + "')");
+
+        if (staffapplyno.Trim() != "" && staffapplyno.Trim() != null && staffapplyno.Trim() != "0")
+        {
+            rbstud.Checked = false;
+            rbstaff.Checked = true;
+
+            tdddlstr.Visible = false;
+            tdstr.Visible = false;
+
+            tdbatch.Visible = false;
+            tdcblbatch.Visible = false;
+            tddegree.Visible = false;
+            tdcbldegree.Visible = false;
+            tdsem.Visible = false;
+            tdcblsem.Visible = false;
+
+            tdsec.Visible = false;
+            tdcblsec.Visible = false;
+            tddept.Visible = false;
+            tdcbldept.Visible = false;
+            lblhead.Visible = false;
+
+            tdstaffdept.Visible = true;
+            tdstaffdesg.Visible = true;
+            tdstafftype.Visible = true;
+            tdvendorcode.Visible = false;
+            tdvendorname.Visible = false;
+            tdvendorcont.Visible = false;
+            tdcblstaffdesg.Visible = true;
+            tdcblstaffdept.Visible = true;
+            tdcblstafftype.Visible = true;
+            tdcblvendorcode.Visible = false;
+            tdcblvendorcont.Visible = false;
+            tdcblvendorname.Visible = false;
+        }
+        else
+        {
+            string studapplyno = d2.GetFunction("select app_no from registration where app_no in(select app_no from applyn where app_formno in (select app_formno from admissionform where Admission_Status <>1)) and exam_flag <> 'Debar' and (rollno='" + usercode.Replace("'", "''") + "' or regno='" + usercode.Replace("'", "''") + "' or roll_admit='" + usercode.Replace("'", "''") + "') and college_code ='" + collegecode.Replace("'", "''") + "'");
+            if (studapplyno.Trim() != "" && studapplyno.Trim() != null && studapplyno.Trim() != "0")
+            {
+                rbstaff.Checked = false;
+                rbstud.Checked = true;
+
+                tdddlstr.Visible = true;
+                tdstr.Visible = true;
+
+                tdbatch.Visible = true;
+                tdcblbatch.Visible = true;
+                tddegree.Visible = true;
+                tdcbldegree.Visible = true;
+                tdsem.Visible = true;
+                tdcblsem.Visible = true;
+
+                tdsec.Visible = true;
+                tdcblsec.Visible = true;
+                tddept.Visible = true;
+                tdcbldept.Visible = true;
+                lblhead.Visible = false;
+
+                tdstaffdept.Visible = false;
+                tdstaffdesg.Visible = false;
+                tdstafftype.Visible = false;
+                tdvendorcode.Visible = false;
+                tdvendorname.Visible = false;
+                tdvendorcont.Visible = false;
+                tdcblstaffdesg.Visible = false;
+                tdcblstaffdept.Visible = false;
+                tdcblstafftype.Visible = false;
+                tdcblvendorcode.Visible = false;
+                tdcblvendorcont.Visible = false;
+                tdcblvendorname.Visible = false;
+            }
+            else
+            {
+                rbstaff.Checked = false;
+                rbstud.Checked = true;
+
+                tdddlstr.Visible = false;
+                tdstr.Visible = false;
+
+                tdbatch.Visible = false;
+                tdcblbatch.Visible = false;
+                tddegree.Visible = false;
+                tdcbldegree.Visible = false;
+                tdsem.Visible = false;
+                tdcblsem.Visible = false;
+
+                tdsec.Visible = false;
+                tdcblsec.Visible = false;
+                tddept.Visible = false;
+                tdcbldept.Visible = false;
+                lblhead.Visible = false;
+
+                tdstaffdept.Visible = false;
+                tdstaffdesg.Visible = false;
+                tdstafftype.Visible = false;
+                tdvendorcode.Visible = false;
+                tdvendorname.Visible = false;
+                tdvendorcont.Visible = false;
+                tdcblstaffdesg.Visible = false;
+                tdcblstaffdept.Visible = false;
+                tdcblstafftype.Visible = false;
+                tdcblvendorcode.Visible = false;
+                tdcblvendorcont.Visible = false;
+                tdcblvendorname.Visible = false;
+            }
+
+        }
+
+    }
+    #region Alert popup
+    protected void btn_errorclose_Click(object sender, EventArgs e)
+    {
+        lbl_alert.Text = "";
+        pupdiv.Visible = false;
+    }
+    #endregion
+}
