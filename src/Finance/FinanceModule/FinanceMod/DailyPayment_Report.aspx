@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/Financemod/FinanceSubSiteMaster.master"
+<%@ Page Title="" Language="C#" MasterPageFile="~/FinanceMod/FinanceSubSiteMaster.master"
     AutoEventWireup="true" CodeFile="DailyPayment_Report.aspx.cs" Inherits="DailyPayment_Report"
     EnableEventValidation="false" MaintainScrollPositionOnPostBack="true" %>
 
