@@ -4,15 +4,15 @@ insert into FinYearMaster values (1, '2025-04-01', '2026-03-31', 13), (2, '2026-
     (3, '2026-04-01', '2027-03-31', 14);
 insert into course values (1, 'B.Sc', 'UG', 13), (2, 'B.Com', 'UG', 13), (3, 'M.Sc', 'PG', 13), (4, 'B.E', 'UG', 14);
 insert into Department values (1, 'Computer Science', 'CS'), (2, 'Commerce', 'COM'), (3, 'Mechanical Engineering', 'MECH');
-insert into Degree values (101, 1, 1, 'UG', 13, '3', 0, 'Day'), (102, 2, 2, 'UG', 13, '3', 0, 'Day'),
-    (103, 3, 1, 'PG', 13, '2', 0, 'Evening'), (201, 4, 3, 'UG', 14, '4', 0, 'Day');
+insert into Degree values (101, 1, 1, 'UG', 13, '3', 0, 'Regular'), (102, 2, 2, 'UG', 13, '3', 0, 'Regular'),
+    (103, 3, 1, 'PG', 13, '2', 0, 'Evening'), (201, 4, 3, 'UG', 14, '4', 0, 'Regular');
 insert into Registration values
     (1001, '25BSC01', 'R25BSC01', 'A25001', 'Arun Kumar', 2025, 101, 3, 'A', 'OK', 13),
     (1002, '25BSC02', 'R25BSC02', 'A25002', 'Bala Murugan', 2025, 101, 3, 'B', 'OK', 13),
     (1003, '25BCM01', 'R25BCM01', 'A25003', 'Chitra Devi', 2025, 102, 3, 'A', 'OK', 13),
     (1004, '24BSC01', 'R24BSC01', 'A24001', 'Divya Priya', 2024, 101, 5, 'A', 'OK', 13),
     (1005, '24BCM01', 'R24BCM01', 'A24002', 'Ezhil Arasan', 2024, 102, 5, 'A', 'OK', 13),
-    (1006, '25MSC01', 'R25MSC01', 'A25004', 'Farhana Begum', 2025, 103, 3, 'A', 'OK', 13),
+    (1006, '26MSC01', 'R26MSC01', 'A26001', 'Farhana Begum', 2026, 103, 1, 'A', 'OK', 13),
     (2001, '25BE01', 'R25BE01', 'E25001', 'Ganesh Raj', 2025, 201, 3, 'A', 'OK', 14),
     (2002, '24BE01', 'R24BE01', 'E24001', 'Hari Prasad', 2024, 201, 5, 'A', 'OK', 14);
 insert into applyn select App_No, 'F' || App_No from Registration;

@@ -437,7 +437,7 @@
                                                 CssClass="textbox textbox1 txtheight4"></asp:TextBox>
                                             <asp:FilteredTextBoxExtender ID="FilteredTextBoxExtender4" runat="server" TargetControlID="txtexcelname"
                                                 FilterType="Custom, Numbers, UppercaseLetters, LowercaseLetters" ValidChars="(),.[]_"
-                                                InvalidChars="/\">
+                                                InvalidChars="\/">
                                             </asp:FilteredTextBoxExtender>
                                             <asp:Button ID="btnExcel" runat="server" Font-Names="Book Antiqua" Font-Size="Medium"
                                                 Text="Export To Excel" Width="127px" Height="32px" CssClass="textbox textbox1"

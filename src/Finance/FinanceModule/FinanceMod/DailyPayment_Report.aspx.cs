@@ -7,10 +7,11 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using System.Data;
-using Gios.Pdf;
+using System.Configuration;
 public partial class DailyPayment_Report : System.Web.UI.Page
 {
-    SqlConnection con = new SqlConnection();
+    SqlConnection con = new SqlConnection(ConfigurationManager.ConnectionStrings["FinanceConnection"].ConnectionString);
+    DAccess2 d2 = new DAccess2();
     DataSet ds = new DataSet();
     SqlCommand cmd;
     Hashtable has = new Hashtable();
@@ -25,6 +26,12 @@ public partial class DailyPayment_Report : System.Web.UI.Page
 
     string usercode = "";
 
+    string usercollegecode = "";
+
+    string batch = "";
+
+    string strexcelname = "";
+
     Hashtable hat = new Hashtable();
 
     Hashtable hat1 = new Hashtable();
@@ -38,6 +45,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         singleuser = Session["single_user"].ToString();
 
         group_user = Session["group_code"].ToString();
+
+        usercollegecode = Convert.ToString(Session["collegecode"]);
 
         if(singleuser == "TRUE"){
 
@@ -84,6 +93,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             bindbranch();
             bindsem();
             bindsec();
+            bindfinyear();
             studledgerload();
             binddept();
             binddesgination();
@@ -504,7 +514,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             ds.Clear();
             if (ddl_collegename.Items.Count > 0)
             {
-                string query = "select distinct course_name + '-' + dt.acronym as edu_level,d.Degree_Code from Degree d,Department dt,course c,Registration r where r.degree_code=d.degree_code and d.Edu_Level=c.Edu_Level AND d.Degree_Code=C.Course_Id and d.Dept_Code=dt.Dept_Code and d.collegE_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and r.batch_year='" + Convert.ToString(batch).Replace("'", "''") + "'";
+                string query = "select distinct course_name + '-' + dt.acronym as edu_level,d.Degree_Code from Degree d,Department dt,course c,Registration r where r.degree_code=d.degree_code and d.Edu_Level=c.Edu_Level AND d.Course_Id=C.Course_Id and d.Dept_Code=dt.Dept_Code and d.collegE_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and r.batch_year='" + Convert.ToString(batch).Replace("'", "''") + "'";
                 ds = d2.select_method_wo_parameter(query, "Text");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -760,6 +770,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             tdcblvendorname.Visible = false;
 
         }
+        bindheaderledger();
     }
     #region Checkbox and checkboxchange events
 
@@ -779,6 +790,10 @@ public partial class DailyPayment_Report : System.Web.UI.Page
     {
         studledgerload();
 
+    }
+    protected void cbAll_OnCheckedChanged(object sender, EventArgs e)
+    {
+        studledgerload();
     }
 
     protected void cb_batch_OnCheckedChanged(object sender, EventArgs e)
@@ -1097,6 +1112,50 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             else
             {
                 txt_studled.Text = "Ledger(" + (commcount) + ")";
+            }
+        }
+    }
+    protected void chkfyear_changed(object sender, EventArgs e)
+    {
+        if (chkfyear.Checked == true)
+        {
+            for (int i = 0; i < chklsfyear.Items.Count; i++)
+            {
+                chklsfyear.Items[i].Selected = true;
+            }
+            txtfyear.Text = "Finance Year(" + (chklsfyear.Items.Count) + ")";
+        }
+        else
+        {
+            for (int i = 0; i < chklsfyear.Items.Count; i++)
+            {
+                chklsfyear.Items[i].Selected = false;
+            }
+            txtfyear.Text = "---Select---";
+        }
+    }
+    protected void chklsfyear_selected(object sender, EventArgs e)
+    {
+        chkfyear.Checked = false;
+        int commcount = 0;
+        txtfyear.Text = "--Select--";
+        for (int i = 0; i < chklsfyear.Items.Count; i++)
+        {
+            if (chklsfyear.Items[i].Selected == true)
+            {
+                commcount = commcount + 1;
+            }
+        }
+        if (commcount > 0)
+        {
+            if (commcount == chklsfyear.Items.Count)
+            {
+                chkfyear.Checked = true;
+                txtfyear.Text = "Finance Year(" + (chklsfyear.Items.Count) + ")";
+            }
+            else
+            {
+                txtfyear.Text = "Finance Year(" + (commcount) + ")";
             }
         }
     }
@@ -1608,6 +1667,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         {
             rbstud.Checked = false;
             rbstaff.Checked = true;
+            cbAll.Checked = false;
+            studledgerload();
 
             tdddlstr.Visible = false;
             tdstr.Visible = false;
@@ -1645,6 +1706,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             {
                 rbstaff.Checked = false;
                 rbstud.Checked = true;
+                cbAll.Checked = false;
+                studledgerload();
 
                 tdddlstr.Visible = true;
                 tdstr.Visible = true;
@@ -1678,7 +1741,6 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             else
             {
                 rbstaff.Checked = false;
-                rbstud.Checked = true;
 
                 tdddlstr.Visible = false;
                 tdstr.Visible = false;
@@ -1713,6 +1775,241 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         }
 
     }
+    #region Search
+    protected void ddl_collegename_SelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindbatch();
+        binddegree();
+        bindbranch();
+        bindsem();
+        bindsec();
+        bindfinyear();
+        bindheaderledger();
+    }
+    protected void ddlstream_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindbatch();
+        binddegree();
+        bindbranch();
+        bindsem();
+        bindsec();
+    }
+    protected void ddlacctype_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        bindheaderledger();
+    }
+    protected void cbReceipt_Changed(object sender, EventArgs e)
+    {
+        FpSpread1.Visible = false;
+        print.Visible = false;
+    }
+    protected void cbPayment_Changed(object sender, EventArgs e)
+    {
+        FpSpread1.Visible = false;
+        print.Visible = false;
+    }
+    protected void chkcumul_OnCheckedChanged(object sender, EventArgs e)
+    {
+        FpSpread1.Visible = false;
+        print.Visible = false;
+    }
+    protected void rbl_rollno_OnSelectedIndexChanged(object sender, EventArgs e)
+    {
+        txtsearch.Text = "";
+    }
+    protected void bindfinyear()
+    {
+        try
+        {
+            chklsfyear.Items.Clear();
+            chkfyear.Checked = false;
+            txtfyear.Text = "--Select--";
+            string query = "select FinYearPK,FRDate,TODate from FinYearMaster where CollegeCode='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' order by FRDate desc";
+            ds = d2.select_method_wo_parameter(query, "Text");
+            for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+            {
+                string fyear = Convert.ToDateTime(ds.Tables[0].Rows[i]["FRDate"]).ToString("dd/MM/yyyy") + "-" + Convert.ToDateTime(ds.Tables[0].Rows[i]["TODate"]).ToString("dd/MM/yyyy");
+                chklsfyear.Items.Add(new ListItem(fyear, Convert.ToString(ds.Tables[0].Rows[i]["FinYearPK"])));
+                chklsfyear.Items[i].Selected = true;
+            }
+            if (chklsfyear.Items.Count > 0)
+            {
+                txtfyear.Text = "Finance Year(" + chklsfyear.Items.Count + ")";
+                chkfyear.Checked = true;
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    // The college's headers of the selected account type and their ledgers, all ticked.
+    protected void bindheaderledger()
+    {
+        try
+        {
+            chkl_studhed.Items.Clear();
+            chkl_studled.Items.Clear();
+            chk_studhed.Checked = false;
+            chk_studled.Checked = false;
+            txt_studhed.Text = "--Select--";
+            txt_studled.Text = "--Select--";
+            string collegecode = ddl_collegename.SelectedValue.Replace("'", "''");
+            string query = "select HeaderName,HeaderPK from FinHeaderMaster where CollegeCode='" + collegecode + "' and AccountType='" + ddlacctype.SelectedItem.Text.Replace("'", "''") + "' order by HeaderName";
+            ds = d2.select_method_wo_parameter(query, "Text");
+            chkl_studhed.DataSource = ds;
+            chkl_studhed.DataTextField = "HeaderName";
+            chkl_studhed.DataValueField = "HeaderPK";
+            chkl_studhed.DataBind();
+            if (chkl_studhed.Items.Count > 0)
+            {
+                for (int i = 0; i < chkl_studhed.Items.Count; i++)
+                    chkl_studhed.Items[i].Selected = true;
+                txt_studhed.Text = "Header(" + chkl_studhed.Items.Count + ")";
+                chk_studhed.Checked = true;
+                query = "select LedgerName,LedgerPK from FinLedgerMaster where CollegeCode='" + collegecode + "' and HeaderFK in (" + getcblvalue(chkl_studhed) + ") order by LedgerName";
+                ds = d2.select_method_wo_parameter(query, "Text");
+                chkl_studled.DataSource = ds;
+                chkl_studled.DataTextField = "LedgerName";
+                chkl_studled.DataValueField = "LedgerPK";
+                chkl_studled.DataBind();
+                if (chkl_studled.Items.Count > 0)
+                {
+                    for (int i = 0; i < chkl_studled.Items.Count; i++)
+                        chkl_studled.Items[i].Selected = true;
+                    txt_studled.Text = "Ledger(" + chkl_studled.Items.Count + ")";
+                    chk_studled.Checked = true;
+                }
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    // The ticked values of the list, quoted for an in (...) clause; "" when nothing is ticked.
+    protected string getcblvalue(CheckBoxList cbl)
+    {
+        string value = "";
+        for (int i = 0; i < cbl.Items.Count; i++)
+        {
+            if (cbl.Items[i].Selected == true)
+            {
+                if (value != "")
+                    value = value + ",";
+                value = value + "'" + cbl.Items[i].Value.Replace("'", "''") + "'";
+            }
+        }
+        return value;
+    }
+    protected void btnsearch_Click(object sender, EventArgs e)
+    {
+        try
+        {
+            FpSpread1.Visible = false;
+            print.Visible = false;
+            string transtype = "";
+            if (cbReceipt.Checked)
+                transtype = "'1'";
+            if (cbPayment.Checked)
+                transtype = transtype == "" ? "'2'" : transtype + ",'2'";
+            string[] fdate = txt_fromdate.Text.Split('/');
+            string[] tdate = txt_todate.Text.Split('/');
+            string fromdate = fdate[2] + "-" + fdate[1] + "-" + fdate[0];
+            string todate = tdate[2] + "-" + tdate[1] + "-" + tdate[0];
+            string fyear = getcblvalue(chklsfyear);
+            string header = getcblvalue(chkl_studhed);
+            string ledger = getcblvalue(chkl_studled);
+            bool notick = transtype == "" || fyear == "" || header == "" || ledger == "";
+            string memfilter = "t.MemType=4";
+            if (rbstud.Checked || cbAll.Checked)
+            {
+                string batchyear = getcblvalue(cbl_batch);
+                string degree = getcblvalue(cbl_degree);
+                string dept = getcblvalue(cbl_dept);
+                string sem = getcblvalue(cbl_sem);
+                string sec = getcblvalue(cbl_sect);
+                notick = notick || batchyear == "" || degree == "" || dept == "" || sem == "" || sec == "";
+                string stream = "";
+                if (ddlstream.Items.Count > 0 && ddlstream.SelectedItem.Text != "--Select--")
+                    stream = " and d.type='" + ddlstream.SelectedItem.Text.Replace("'", "''") + "'";
+                memfilter = "t.App_No in (select r.App_No from Registration r,Degree d where r.degree_code=d.Degree_Code and r.batch_year in (" + batchyear + ") and r.degree_code in (" + degree + ") and d.Dept_Code in (" + dept + ") and r.current_semester in (" + sem + ") and coalesce(r.Sections,'') in (" + sec + ")" + stream + ")";
+                memfilter = rbstud.Checked ? "t.MemType=1 and " + memfilter : "(t.MemType<>1 or " + memfilter + ")";
+            }
+            else if (rbstaff.Checked)
+            {
+                string staffdept = getcblvalue(cbl_staffdept);
+                string desig = getcblvalue(cbl_staffdesg);
+                string stftype = getcblvalue(cbl_stafftype);
+                notick = notick || staffdept == "" || desig == "" || stftype == "";
+                memfilter = "t.MemType=2 and t.App_No in (select sa.app_no from staff_appl_master sa,staffmaster sm,stafftrans st where sa.appl_no=sm.appl_id and sm.staff_code=st.staff_code and st.latestrec=1 and st.dept_code in (" + staffdept + ") and st.desig_code in (" + desig + ") and st.stftype in (" + stftype + "))";
+            }
+            else if (rbvendor.Checked)
+            {
+                string vendorcode = getcblvalue(cbl_vendorcode);
+                string vendorname = getcblvalue(cbl_vendorname);
+                string vendorcont = getcblvalue(cbl_vendorcont);
+                notick = notick || vendorcode == "" || vendorname == "" || vendorcont == "";
+                memfilter = "t.MemType=3 and t.App_No in (" + vendorcode + ") and t.App_No in (" + vendorname + ") and t.App_No in (" + vendorcont + ")";
+            }
+            ds.Clear();
+            if (!notick)
+            {
+                string query = "select t.TransDate,t.TransCode,case t.MemType when 1 then r.stud_name when 2 then sm.staff_name when 3 then v.name else t.PartyName end as Name,h.HeaderName,l.LedgerName,t.TransType,t.Amount from FinDailyTransaction t inner join FinHeaderMaster h on h.HeaderPK=t.HeaderFK inner join FinLedgerMaster l on l.LedgerPK=t.LedgerFK left join Registration r on t.MemType=1 and r.App_No=t.App_No left join staff_appl_master sa on t.MemType=2 and sa.app_no=t.App_No left join staffmaster sm on sm.appl_id=sa.appl_no left join co_vendormaster v on t.MemType=3 and v.VendorPK=t.App_No";
+                query = query + " where t.CollegeCode='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and t.TransDate between '" + fromdate.Replace("'", "''") + "' and '" + todate.Replace("'", "''") + "' and t.TransType in (" + transtype + ") and t.FinYearFK in (" + fyear + ") and t.HeaderFK in (" + header + ") and t.LedgerFK in (" + ledger + ") and " + memfilter + " order by t.TransDate,t.TransCode";
+                ds = d2.select_method_wo_parameter(query, "Text");
+            }
+            if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
+            {
+                string[] colname = { "S.No", "Date", "Trans No", "Name", "Header", "Ledger", "Receipt", "Payment" };
+                FpSpread1.Sheets[0].RowCount = 0;
+                FpSpread1.Sheets[0].ColumnCount = sprdcol;
+                for (int col = 0; col < sprdcol; col++)
+                    FpSpread1.Sheets[0].ColumnHeader.Cells[0, col].Text = colname[col];
+                decimal receipt = 0;
+                decimal payment = 0;
+                for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+                {
+                    DataRow dr = ds.Tables[0].Rows[i];
+                    FpSpread1.Sheets[0].RowCount++;
+                    FpSpread1.Sheets[0].Cells[i, 0].Text = Convert.ToString(i + 1);
+                    FpSpread1.Sheets[0].Cells[i, 1].Text = Convert.ToDateTime(dr["TransDate"]).ToString("dd/MM/yyyy");
+                    FpSpread1.Sheets[0].Cells[i, 2].Text = Convert.ToString(dr["TransCode"]);
+                    FpSpread1.Sheets[0].Cells[i, 3].Text = Convert.ToString(dr["Name"]);
+                    FpSpread1.Sheets[0].Cells[i, 4].Text = Convert.ToString(dr["HeaderName"]);
+                    FpSpread1.Sheets[0].Cells[i, 5].Text = Convert.ToString(dr["LedgerName"]);
+                    decimal amount = Convert.ToDecimal(dr["Amount"]);
+                    if (Convert.ToString(dr["TransType"]) == "1")
+                    {
+                        FpSpread1.Sheets[0].Cells[i, 6].Text = Convert.ToString(amount);
+                        receipt = receipt + amount;
+                    }
+                    else
+                    {
+                        FpSpread1.Sheets[0].Cells[i, 7].Text = Convert.ToString(amount);
+                        payment = payment + amount;
+                    }
+                }
+                FpSpread1.Sheets[0].RowCount++;
+                int total = FpSpread1.Sheets[0].RowCount - 1;
+                FpSpread1.Sheets[0].Cells[total, 0].Text = "Total";
+                FpSpread1.Sheets[0].Cells[total, 6].Text = Convert.ToString(receipt);
+                FpSpread1.Sheets[0].Cells[total, 7].Text = Convert.ToString(payment);
+                FpSpread1.Visible = true;
+                print.Visible = true;
+            }
+            else
+            {
+                pupdiv.Visible = true;
+                lbl_alert.Text = "No Records Found";
+            }
+        }
+        catch
+        {
+
+        }
+    }
+    #endregion
     #region Alert popup
     protected void btn_errorclose_Click(object sender, EventArgs e)
     {
