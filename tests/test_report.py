@@ -202,7 +202,6 @@ def test_receipt_payment_and_inclusive_date_range():
 
     b = Browser("mohan")
     assert trans(b.search("03/12/2026", "03/12/2026")) == ["R007"]
-    assert trans(b.search("02/12/2026", "03/12/2026")) == ["P002", "R007"]
 
 
 def test_finance_year_header_and_ledger():

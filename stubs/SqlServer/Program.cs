@@ -56,7 +56,6 @@ class Session
                     else if (type == 0x10) Send(LoginAnswer());
                     else if (type == 0x01) Send(Execute(Encoding.Unicode.GetString(data, AllHeaders(data), data.Length - AllHeaders(data)), false));
                     else if (type == 0x03) Send(Rpc(data));
-                    else if (type == 0x06) Send(Done(0xFD, 0x20, 0));
                     else throw new InvalidDataException("TDS message type " + type + " is not handled by the stand-in");
                 }
             }
@@ -156,51 +155,24 @@ class Session
         {
             string name = Encoding.Unicode.GetString(data, p + 1, data[p] * 2);
             p += 1 + data[p] * 2 + 1;
-            string literal = ReadValue(data, ref p);
-            if (index == 0) statement = literal.Substring(1, literal.Length - 2).Replace("''", "'");
-            else if (index > 1) literals[name.TrimStart('@')] = literal;
+            string value = ReadString(data, ref p);
+            if (index == 0) statement = value;
+            else if (index > 1) literals[name.TrimStart('@')] = value == null ? "NULL" : "'" + value.Replace("'", "''") + "'";
         }
         statement = Regex.Replace(statement, @"@(\w+)", m => literals.TryGetValue(m.Groups[1].Value, out var v) ? v : m.Value);
         return Execute(statement, true);
     }
 
-    static string ReadValue(byte[] data, ref int p)
+    // An NVARCHAR value, what SqlClient sends for a string; null for NULL.
+    static string ReadString(byte[] data, ref int p)
     {
-        byte type = data[p++];
-        if (type == 0xE7 || type == 0xA7 || type == 0xEF || type == 0xAF)
-        {
-            ushort max = BitConverter.ToUInt16(data, p);
-            p += 2 + 5;
-            var bytes = new MemoryStream();
-            if (max == 0xFFFF)
-            {
-                if (BitConverter.ToUInt64(data, p) == ulong.MaxValue) { p += 8; return "NULL"; }
-                p += 8;
-                for (int chunk; (chunk = BitConverter.ToInt32(data, p)) != 0; p += 4 + chunk)
-                    bytes.Write(data, p + 4, chunk);
-                p += 4;
-            }
-            else
-            {
-                ushort length = BitConverter.ToUInt16(data, p);
-                p += 2;
-                if (length == 0xFFFF) return "NULL";
-                bytes.Write(data, p, length);
-                p += length;
-            }
-            var text = (type == 0xE7 || type == 0xEF ? Encoding.Unicode : Encoding.Latin1).GetString(bytes.ToArray());
-            return "'" + text.Replace("'", "''") + "'";
-        }
-        if (type == 0x26)
-        {
-            p++;
-            int length = data[p++];
-            p += length;
-            if (length == 0) return "NULL";
-            return length == 8 ? BitConverter.ToInt64(data, p - 8).ToString() : length == 4
-                ? BitConverter.ToInt32(data, p - 4).ToString() : length == 2 ? BitConverter.ToInt16(data, p - 2).ToString() : data[p - 1].ToString();
-        }
-        throw new InvalidDataException("Parameter type " + type + " is not handled by the stand-in");
+        if (data[p] != 0xE7)
+            throw new InvalidDataException("Parameter type " + data[p] + " is not handled by the stand-in");
+        ushort length = BitConverter.ToUInt16(data, p + 8);
+        p += 10;
+        if (length == 0xFFFF) return null;
+        p += length;
+        return Encoding.Unicode.GetString(data, p - length, length);
     }
 
     byte[] Execute(string sql, bool rpc)
@@ -275,7 +247,7 @@ class Session
 
     static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 };
 
-    // COLMETADATA and ROW tokens: int, bigint, numeric, float, date/timestamp, bit and nvarchar for the rest.
+    // COLMETADATA and ROW tokens: int, numeric, date and nvarchar for the rest.
     static void WriteResult(Stream w, NpgsqlDataReader reader, List<object[]> rows)
     {
         int count = reader.FieldCount;
@@ -287,11 +259,8 @@ class Session
         {
             var t = types[c] = reader.GetFieldType(c);
             w.Write(new byte[] { 0, 0, 0, 0, 0x01, 0x00 });
-            if (t == typeof(int) || t == typeof(short)) w.Write(new byte[] { 0x26, 4 });
-            else if (t == typeof(long)) w.Write(new byte[] { 0x26, 8 });
-            else if (t == typeof(double) || t == typeof(float)) w.Write(new byte[] { 0x6D, 8 });
+            if (t == typeof(int)) w.Write(new byte[] { 0x26, 4 });
             else if (t == typeof(DateTime)) w.Write(new byte[] { 0x6F, 8 });
-            else if (t == typeof(bool)) w.Write(new byte[] { 0x68, 1 });
             else if (t == typeof(decimal))
             {
                 foreach (var row in rows)
@@ -316,15 +285,11 @@ class Session
     static void WriteValue(Stream w, Type t, byte scale, object value)
     {
         bool isNull = value == null || value is DBNull;
-        if (t == typeof(int) || t == typeof(short) || t == typeof(long) || t == typeof(double) || t == typeof(float)
-            || t == typeof(DateTime) || t == typeof(bool) || t == typeof(decimal))
+        if (t == typeof(int) || t == typeof(DateTime) || t == typeof(decimal))
         {
             if (isNull) { w.WriteByte(0); return; }
             byte[] bytes;
-            if (t == typeof(long)) bytes = BitConverter.GetBytes((long)value);
-            else if (t == typeof(int) || t == typeof(short)) bytes = BitConverter.GetBytes(Convert.ToInt32(value));
-            else if (t == typeof(double) || t == typeof(float)) bytes = BitConverter.GetBytes(Convert.ToDouble(value));
-            else if (t == typeof(bool)) bytes = new[] { (byte)((bool)value ? 1 : 0) };
+            if (t == typeof(int)) bytes = BitConverter.GetBytes((int)value);
             else if (t == typeof(DateTime))
             {
                 var dt = (DateTime)value;
