@@ -36,6 +36,7 @@ def test_first_load_fills_the_lists_and_dates_and_lands_in_the_users_mode():
     assert student.value("txt_fromdate") == "1/4/2026"
     assert student.value("txt_todate") == datetime.date.today().strftime("%d/%m/%Y")
     assert student.options("ddlacctype") == ["Student", "Scholarship"]
+    assert Browser(group_code="15").value("txt_fromdate") == ""  # a college with no finance year yet
 
     staff = Browser("mohan")
     assert staff.form.fields["ctl00$MainContent$s1"] == "rbstaff"

@@ -123,12 +123,15 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             strFrDate = Convert.ToString(readFrdate["fromdate"]);
         }
 
-        DateTime dt = new DateTime();
-        dt = Convert.ToDateTime(strFrDate);
-        string[] split = dt.ToString().Split(' ');
-        string[] dsplit = split[0].Split('/');
-        string dtfromdate = dsplit[1] + "/" + dsplit[0] + "/" + dsplit[2];
-        txt_fromdate.Text = Convert.ToString(dtfromdate);
+        if (strFrDate != "")
+        {
+            DateTime dt = new DateTime();
+            dt = Convert.ToDateTime(strFrDate);
+            string[] split = dt.ToString().Split(' ');
+            string[] dsplit = split[0].Split('/');
+            string dtfromdate = dsplit[1] + "/" + dsplit[0] + "/" + dsplit[2];
+            txt_fromdate.Text = Convert.ToString(dtfromdate);
+        }
         txt_todate.Text = System.DateTime.Now.ToString("dd/MM/yyyy");
         txt_fromdate.Attributes.Add("readonly", "readonly");
         txt_todate.Attributes.Add("readonly", "readonly");
