@@ -29,9 +29,9 @@ def test_first_load_fills_the_lists_and_dates_and_lands_in_the_users_mode():
     assert student.form.fields["ctl00$MainContent$s1"] == "rbstud"
     assert student.options("ddl_collegename") == ["Sri Vidya College of Arts and Science", "Sri Vidya College of Engineering"]
     assert student.items("cbl_batch") == [("2026", True), ("2025", True), ("2024", True)]
-    assert sorted(student.items("cbl_degree")) == [("B.Com-COM", True), ("B.Sc-CS", True)]
+    assert sorted(student.items("cbl_degree")) == [("B.Com-COM", True), ("B.Sc-CS", True), ("M.Sc-CS", True)]
     assert names(student.items("cbl_dept")) == ["Computer Science", "Commerce"]
-    assert names(student.items("cbl_sem")) == ["6", "5", "4", "3", "2"]
+    assert names(student.items("cbl_sem")) == ["6", "5", "4", "3", "2", "1"]
     assert names(student.items("cbl_sect")) == ["B", "A"]
     assert student.value("txt_fromdate") == "1/4/2026"
     assert student.value("txt_todate") == datetime.date.today().strftime("%d/%m/%Y")
@@ -70,7 +70,7 @@ def test_college_change_reloads_the_colleges_lists():
     assert names(b.items("cbl_batch")) == ["2025", "2024"]
     assert b.items("cbl_degree") == [("B.E-MECH", True)]
     assert names(b.items("cbl_dept")) == ["Mechanical Engineering"]
-    assert names(b.items("cbl_sem")) == ["8", "7", "6", "5", "4", "3", "2"]
+    assert names(b.items("cbl_sem")) == ["8", "7", "6", "5", "4", "3", "2", "1"]
     assert b.items("chklsfyear") == [("01/04/2026-31/03/2027", True)]
     assert b.items("chkl_studhed") == [("Tuition Fees", True)]
     assert b.items("chkl_studled") == [("Tuition Fee", True)]
@@ -85,8 +85,8 @@ def test_ticks_update_captions_and_a_batch_change_relists_semesters_and_degrees(
     assert b.value("txt_sem") == "Semester(4)"
     b.tick("cbl_batch", "2024")
     assert b.value("txt_batch") == "Batch(2)"
-    assert sorted(names(b.items("cbl_degree"))) == ["B.Com-COM", "B.Sc-CS"]
-    assert names(b.items("cbl_sem")) == ["6", "5", "4", "3", "2"]
+    assert sorted(names(b.items("cbl_degree"))) == ["B.Com-COM", "B.Sc-CS", "M.Sc-CS"]
+    assert names(b.items("cbl_sem")) == ["6", "5", "4", "3", "2", "1"]
     b.check("cb_batch")
     assert b.value("txt_batch") == "Batch(3)" and all(t for _, t in b.items("cbl_batch"))
     b.check("cb_sect", False)
@@ -162,9 +162,9 @@ def test_student_filters():
     assert b.search().alert() == "No Records Found"
 
     b = student_report().select("ddlstream", "Evening")
-    assert b.search("01/12/2026", "05/12/2026").alert() == "No Records Found"
-    b.tick("cbl_batch", "2025", False).tick("cbl_batch", "2024", False)
-    assert trans(b.search()) == ["R008"]
+    assert trans(b.search("01/12/2026", "05/12/2026")) == ["R008"]
+    b.tick("cbl_batch", "2026", False)
+    assert b.search().alert() == "No Records Found"
 
 
 def test_staff_vendor_and_others_filters():

@@ -244,17 +244,22 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             ds.Clear();
             if (ddl_collegename.Items.Count > 0)
             {
+                string batchyears = "";
                 for (int i = 0; i < cbl_batch.Items.Count; i++)
                 {
                     if (cbl_batch.Items[i].Selected == true)
                     {
                         batch = cbl_batch.Items[i].Text;
+                        batchyears = batchyears + ",@batchYear" + i;
                     }
                 }
-                string query = "select distinct ndurations,first_year_nonsemester from Degree d,course c,Registration r where r.degree_code = d.degree_code and c.Course_Id=d.Course_Id and d.college_code=@collegeCode  and batch_year=@batchYear";
+                string query = "select distinct ndurations,first_year_nonsemester from Degree d,course c,Registration r where r.degree_code = d.degree_code and c.Course_Id=d.Course_Id and d.college_code=@collegeCode  and batch_year in (@batchYear" + batchyears + ") order by ndurations desc";
                 SqlCommand cmd = new SqlCommand(query, con);
                 cmd.Parameters.AddWithValue("@collegeCode", ddl_collegename.SelectedValue.ToString());
                 cmd.Parameters.AddWithValue("@batchYear", batch.ToString());
+                for (int i = 0; i < cbl_batch.Items.Count; i++)
+                    if (cbl_batch.Items[i].Selected == true)
+                        cmd.Parameters.AddWithValue("@batchYear" + i, cbl_batch.Items[i].Text);
                 SqlDataAdapter da = new SqlDataAdapter(cmd);
                 DataTable dt = new DataTable();
                 da.Fill(dt);
@@ -315,6 +320,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
                         cbl_sem.Items.Add(new ListItem("4", "4"));
                         cbl_sem.Items.Add(new ListItem("3", "3"));
                         cbl_sem.Items.Add(new ListItem("2", "2"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
                         if (cbl_sem.Items.Count > 0)
                         {
                             for (int i = 0; i < cbl_sem.Items.Count; i++)
@@ -333,6 +339,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
                         cbl_sem.Items.Add(new ListItem("4", "4"));
                         cbl_sem.Items.Add(new ListItem("3", "3"));
                         cbl_sem.Items.Add(new ListItem("2", "2"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
                         if (cbl_sem.Items.Count > 0)
                         {
                             for (int i = 0; i < cbl_sem.Items.Count; i++)
@@ -352,6 +359,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
                         cbl_sem.Items.Add(new ListItem("4", "4"));
                         cbl_sem.Items.Add(new ListItem("3", "3"));
                         cbl_sem.Items.Add(new ListItem("2", "2"));
+                        cbl_sem.Items.Add(new ListItem("1", "1"));
                         if (cbl_sem.Items.Count > 0)
                         {
                             for (int i = 0; i < cbl_sem.Items.Count; i++)
@@ -517,7 +525,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             ds.Clear();
             if (ddl_collegename.Items.Count > 0)
             {
-                string query = "select distinct course_name + '-' + dt.acronym as edu_level,d.Degree_Code from Degree d,Department dt,course c,Registration r where r.degree_code=d.degree_code and d.Edu_Level=c.Edu_Level AND d.Course_Id=C.Course_Id and d.Dept_Code=dt.Dept_Code and d.collegE_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and r.batch_year='" + Convert.ToString(batch).Replace("'", "''") + "'";
+                string query = "select distinct course_name + '-' + dt.acronym as edu_level,d.Degree_Code from Degree d,Department dt,course c,Registration r where r.degree_code=d.degree_code and d.Edu_Level=c.Edu_Level AND d.Course_Id=C.Course_Id and d.Dept_Code=dt.Dept_Code and d.collegE_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and r.batch_year in (" + getcblvalue(cbl_batch) + ")";
                 ds = d2.select_method_wo_parameter(query, "Text");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
