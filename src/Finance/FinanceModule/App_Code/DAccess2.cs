@@ -3,6 +3,7 @@ using System.Collections;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Text;
 using System.Web;
 using FarPoint.Web.Spread;
@@ -55,7 +56,7 @@ public class DAccess2
             {
                 string text = row < 0 ? sheet.ColumnHeader.Cells[0, col].Text : sheet.Cells[row, col].Text;
                 double number;
-                string type = double.TryParse(text, out number) ? "Number" : "String";
+                string type = double.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? "Number" : "String";
                 xml.Append("<Cell><Data ss:Type=\"" + type + "\">" + HttpUtility.HtmlEncode(text) + "</Data></Cell>");
             }
             xml.Append("</Row>");
