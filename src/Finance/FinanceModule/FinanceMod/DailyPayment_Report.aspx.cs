@@ -60,7 +60,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
 
                 string[] group_semi = group_user.Split(new Char[] { ';' });
 
-                group_user = group_semi[0].ToString();
+                group_user = group_semi[0];
 
             }
 
@@ -68,13 +68,13 @@ public partial class DailyPayment_Report : System.Web.UI.Page
 
                 string[] group_semi = group_user.Split(';');
 
-                group_user = group_semi[0].ToString();
+                group_user = group_semi[0];
 
             }
 
             string[] group_user2 = group_user.Split(';');
 
-            courseid = group_user2[0].ToString();
+            courseid = group_user2[0];
 
         }
 
@@ -115,8 +115,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         string sql = "SELECT DISTINCT Max(FRDate) as fromdate FROM FinYearMaster where collegeCode=@collegeCode";
         cmd = new SqlCommand(sql, con);
         cmd.Parameters.AddWithValue("@collegeCode", courseid);
-        SqlDataReader readFrdate;
-        readFrdate = cmd.ExecuteReader();
+        SqlDataReader readFrdate = cmd.ExecuteReader();
         string strFrDate = "";
         while (readFrdate.Read())
         {
@@ -125,14 +124,13 @@ public partial class DailyPayment_Report : System.Web.UI.Page
 
         if (strFrDate != "")
         {
-            DateTime dt = new DateTime();
-            dt = Convert.ToDateTime(strFrDate);
+            DateTime dt = Convert.ToDateTime(strFrDate);
             string[] split = dt.ToString().Split(' ');
             string[] dsplit = split[0].Split('/');
             string dtfromdate = dsplit[1] + "/" + dsplit[0] + "/" + dsplit[2];
-            txt_fromdate.Text = Convert.ToString(dtfromdate);
+            txt_fromdate.Text = dtfromdate;
         }
-        txt_todate.Text = System.DateTime.Now.ToString("dd/MM/yyyy");
+        txt_todate.Text = DateTime.Now.ToString("dd/MM/yyyy");
         txt_fromdate.Attributes.Add("readonly", "readonly");
         txt_todate.Attributes.Add("readonly", "readonly");
         con.Close();
@@ -255,8 +253,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
                 }
                 string query = "select distinct ndurations,first_year_nonsemester from Degree d,course c,Registration r where r.degree_code = d.degree_code and c.Course_Id=d.Course_Id and d.college_code=@collegeCode  and batch_year in (@batchYear" + batchyears + ") order by ndurations desc";
                 SqlCommand cmd = new SqlCommand(query, con);
-                cmd.Parameters.AddWithValue("@collegeCode", ddl_collegename.SelectedValue.ToString());
-                cmd.Parameters.AddWithValue("@batchYear", batch.ToString());
+                cmd.Parameters.AddWithValue("@collegeCode", ddl_collegename.SelectedValue);
+                cmd.Parameters.AddWithValue("@batchYear", batch);
                 for (int i = 0; i < cbl_batch.Items.Count; i++)
                     if (cbl_batch.Items[i].Selected == true)
                         cmd.Parameters.AddWithValue("@batchYear" + i, cbl_batch.Items[i].Text);
@@ -487,7 +485,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             ds.Clear();
             if (ddl_collegename.Items.Count > 0)
             {
-                string query = "select distinct sections from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.ToString().Replace("'", "''") + "' and Sections is not null and Sections<>'-1'  order by Sections desc ";
+                string query = "select distinct sections from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and Sections is not null and Sections<>'-1'  order by Sections desc ";
                 ds = d2.select_method_wo_parameter(query, "Text");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -555,7 +553,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             ds.Clear();
             if (ddl_collegename.Items.Count > 0)
             {
-                string query = "select distinct batch_year from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.ToString().Replace("'", "''") + "' and batch_year<>'-1' and batch_year<>'0' order by batch_year desc";
+                string query = "select distinct batch_year from Registration r,Degree d,Department dt where r.degree_code=d.degree_code and d.Dept_Code=dt.Dept_Code and d.college_code='" + ddl_collegename.SelectedValue.Replace("'", "''") + "' and batch_year<>'-1' and batch_year<>'0' order by batch_year desc";
                 ds = d2.select_method_wo_parameter(query, "Text");
                 if (ds.Tables[0].Rows.Count > 0)
                 {
@@ -1313,9 +1311,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
     protected void stafftype()
     {
         cbl_stafftype.Items.Clear();
-        DataSet ds = new DataSet();
         string query = " select  stftype,stftype from stafftrans order by stftype ";
-        ds = d2.select_method(query, hat, "Text");
+        DataSet ds = d2.select_method(query, hat, "Text");
         cbl_stafftype.DataSource = ds;
         cbl_stafftype.DataValueField = "stftype";
         cbl_stafftype.DataTextField = "stftype";
@@ -1624,17 +1621,17 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         try
         {
             string reportname = txtexcelname.Text;
-            if (reportname.ToString().Trim() != "")
+            if (reportname.Trim() != "")
             {
                 string papername = "";
                 if (reportname.Contains(':'))
                 {
                     string[] split1 = reportname.Split(':');
-                    reportname = split1[0].ToString();
+                    reportname = split1[0];
                     string[] split2 = split1[1].Split(';');
                     if (split2.GetUpperBound(0) == 1)
-                        papername = split2[1].ToString();
-                    reportname = split2[0].ToString();
+                        papername = split2[1];
+                    reportname = split2[0];
                 }
                 d2.printexcelreport(FpSpread1, reportname);
                 lblvalidation1.Visible = false;
