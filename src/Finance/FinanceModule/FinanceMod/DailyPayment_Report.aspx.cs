@@ -85,7 +85,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
         if(!Page.IsPostBack)
         {
             cbAll.Checked = true;
-            setDatession();
+            setDateSession();
             setstream("LOAD");
             loadcollege();
             bindbatch();
@@ -96,7 +96,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             bindfinyear();
             studledgerload();
             binddept();
-            binddesgination();
+            binddesignation();
             stafftype();
             vendorcode();
             vendorname();
@@ -108,7 +108,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
                 FpSpread1.Sheets[0].Rows[row].Locked = true;
         }
     }
-    public void setDatession()
+    public void setDateSession()
     {
         con.Close();
         con.Open();
@@ -1235,8 +1235,8 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             }
         }
     }
-    #region // desgination
-    protected void binddesgination()
+    #region // designation
+    protected void binddesignation()
     {
         cbl_staffdesg.Items.Clear();
         string query = "    select  desig_name,desig_code from desig_master where college_code in (" + usercollegecode + ") order by desig_name";
@@ -1302,7 +1302,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             }
         }
     }
-    #endregion // desgination
+    #endregion // designation
 
 
 
