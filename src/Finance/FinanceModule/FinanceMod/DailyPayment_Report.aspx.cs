@@ -103,7 +103,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
             vendorcontact();
           
             Load_rollnoname();
-            genderreport();
+            setusertype();
             for (int row = 0; row < FpSpread1.Sheets[0].Rows.Count; row++)
                 FpSpread1.Sheets[0].Rows[row].Locked = true;
         }
@@ -1665,7 +1665,7 @@ public partial class DailyPayment_Report : System.Web.UI.Page
 
 
     #endregion
-    public void genderreport()
+    public void setusertype()
     {
         string usercode = Convert.ToString(Session["usercode"]);
         string collegecode = Convert.ToString(Session["collegecode"]);
